@@ -87,10 +87,9 @@ namespace CsharpParser.Tests
                         answered.Add(window);
                         FieldInfo text = window.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                         seen.Add(text == null ? window.Text : (string)text.GetValue(window));
-                        if (seen.Count <= answers.Length)
-                            answers[seen.Count - 1](window);
-                        else
-                            window.Close();
+                        // Answered after the tick, so that a window the answer opens is answered too.
+                        Action<Form> answer = seen.Count <= answers.Length ? answers[seen.Count - 1] : delegate(Form box) { box.Close(); };
+                        window.BeginInvoke(answer, window);
                     }
             };
             timer.Start();
@@ -100,16 +99,20 @@ namespace CsharpParser.Tests
         }
 
         /// <summary>
-        /// Types a path into the open-file dialog and presses Open.
+        /// Types the grammar's folder, then its path, into the open-file dialog, pressing Open
+        /// after each as a user would: the dialog refuses a file while its own folder is missing.
         /// </summary>
         static Action<Form> Pick(string path)
         {
             return dialog =>
             {
-                foreach (Control control in dialog.Controls)
-                    if (control.GetType() == typeof(ComboBox) && ((ComboBox)control).DropDownStyle == ComboBoxStyle.DropDown)
-                        control.Text = path;
-                ((Button)dialog.AcceptButton).PerformClick();
+                foreach (string name in new string[] { Path.GetDirectoryName(path), path })
+                {
+                    foreach (Control control in dialog.Controls)
+                        if (control.GetType() == typeof(ComboBox) && ((ComboBox)control).DropDownStyle == ComboBoxStyle.DropDown)
+                            control.Text = name;
+                    ((Button)dialog.AcceptButton).PerformClick();
+                }
             };
         }
 
