@@ -160,7 +160,7 @@ namespace CsharpParser
 				pro.StartInfo.Arguments = "\"" + filename + "\" " + Number.ToString();
 				pro.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
 				pro.Start();
-				pro.WaitForExit();
+				pro.WaitForExit(60000);
 				if (!pro.HasExited)
 				{
 					pro.Kill();
@@ -329,7 +329,7 @@ namespace CsharpParser
             String st = "";
             for (int i=0;i<list.Count;i++)
             {
-                wr.Write(st + (i + 1 % list.Count).ToString());
+                wr.Write(st + ((i + 1) % list.Count).ToString());
                 st = ",";
             }
 
@@ -570,6 +570,7 @@ namespace CsharpParser
             System.Drawing.Drawing2D.LinearGradientBrush b = new System.Drawing.Drawing2D.LinearGradientBrush(new Point(0, 0),
                 new Point(0, this.Height), System.Drawing.Color.FromArgb(166, 195, 246), System.Drawing.Color.FromArgb(224, 234, 252));
             e.Graphics.FillRectangle(b, 0, 0, this.Width, this.Height);
+            b.Dispose();
         }
 
         private void rdo_SLR_CheckedChanged(object sender, System.EventArgs e)

@@ -167,6 +167,9 @@ namespace CsharpParser.Tests
             using (Form parser = (Form)Activator.CreateInstance(built.CompiledAssembly.GetType("Parser.FrmParser")))
             {
                 ListBox messages = (ListBox)parser.Controls[1];
+                BindingFlags own = BindingFlags.Instance | BindingFlags.NonPublic;
+                int[] sorted = (int[])parser.GetType().GetField("PG_SortedToken", own).GetValue(parser);
+                Assert.Less(sorted.Max(), ((Array)parser.GetType().GetField("PG_TokenInfo", own).GetValue(parser)).Length, "PG_SortedToken indexes PG_TokenInfo");
                 File.WriteAllText(Path.Combine(folder, "good.txt"), "id + id * ( id )\n");
                 Call(parser, "Parse", Path.Combine(folder, "good.txt"));
                 Assert.AreEqual(new string[] { "@Push", "@Push", "@Push", "@Mul", "@Add", "Accept" }, new ArrayList(messages.Items).ToArray());
