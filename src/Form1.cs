@@ -94,7 +94,7 @@ namespace CsharpParser
 			}
 			
 			this.Refresh();
-			picProg.Visible=true;;
+			picProg.Visible=true;
 			picProg.Refresh();
 			filename = txt_BNF.Text;
 			// The generator run happens on a separate thread, and filename must be set before it
