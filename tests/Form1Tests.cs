@@ -13,7 +13,7 @@ using NUnit.Framework;
 namespace CsharpParser.Tests
 {
     /// <summary>
-    /// The jobs of Form1, driven through its own handlers. Form1's files land in this folder,
+    /// What Form1 does, driven through its own handlers. Form1's files land in this folder,
     /// its startup folder.
     /// </summary>
     [TestFixture]
